@@ -7,11 +7,11 @@ namespace Torritix.Obviria.Configuration.Storage
     /// </summary>
     public class RegistryStorage
     {
-        public string Location { get; private set; }
+        private readonly string location;
 
         public RegistryStorage(string location)
         {
-            Location = location;
+            this.location = location;
         }
 
         /// <summary>
@@ -19,12 +19,12 @@ namespace Torritix.Obviria.Configuration.Storage
         /// </summary>
         public object Read(string group, string name)
         {
-            return Registry.GetValue(Location + @"\" + group + @"\" + name, null);
+            return Registry.GetValue(location + @"\" + group + @"\" + name, null);
         }
 
         public void Write(string group, string name, object value)
         {
-            Registry.SetValue(Location + @"\" + group + @"\" + name, value);
+            Registry.SetValue(location + @"\" + group + @"\" + name, value);
         }
     }
 }
