@@ -1,5 +1,6 @@
 using System;
 using Torritix.Obviria.UserSettings.Configuration;
+using Torritix.Obviria.UserSettings.Configuration.Constants;
 
 namespace Torritix.Obviria.ServiceShell.Configuration
 {
@@ -8,7 +9,7 @@ namespace Torritix.Obviria.ServiceShell.Configuration
     /// </summary>
     public class ScheduleSettingsGroup
     {
-        public Torritix.Obviria.UserSettings.Configuration.Constants.ScheduleModeOption ScheduleMode { get; private set; }
+        public ScheduleModeOption ScheduleMode { get; private set; }
 
         public DayOfWeek DayOfWeek { get; private set; }
 
@@ -18,9 +19,9 @@ namespace Torritix.Obviria.ServiceShell.Configuration
 
         public string SettingsModifiedTime { get; private set; }
 
-        public Torritix.Obviria.UserSettings.Configuration.Constants.WeekOfMonthOption WeekOfMonth { get; private set; }
+        public WeekOfMonthOption WeekOfMonth { get; private set; }
 
-        public Torritix.Obviria.UserSettings.Configuration.Constants.MonthlyScheduleModes MonthlyScheduleMode { get; private set; }
+        public MonthlyScheduleModes MonthlyScheduleMode { get; private set; }
 
         public ScheduleSettingsGroup()
         {
@@ -31,22 +32,22 @@ namespace Torritix.Obviria.ServiceShell.Configuration
 
         private void GetSettings()
         {
-            ScheduleMode = (Torritix.Obviria.UserSettings.Configuration.Constants.ScheduleModeOption)Settings.Schedule.ScheduleMode;
-            DayOfWeek = (System.DayOfWeek)Settings.Schedule.DayOfWeek;
+            ScheduleMode = (ScheduleModeOption)Settings.Schedule.ScheduleMode;
+            DayOfWeek = (DayOfWeek)Settings.Schedule.DayOfWeek;
             // Only the time of day is kept; the date part of the stored value is dropped.
-            TimeOfDay = ((DateTime)Settings.Schedule.Time).TimeOfDay;
+            TimeOfDay = Settings.Schedule.Time.TimeOfDay;
             int dayOfMonth;
             // A missing or non-numeric day falls back to 1, e.g. "abc" gives 1; a number such as
             // "0" or "40" is kept unchecked.
-            if (!int.TryParse((string)Settings.Schedule.DayOfMonth, out dayOfMonth))
+            if (!int.TryParse(Settings.Schedule.DayOfMonth, out dayOfMonth))
             {
                 dayOfMonth = 1;
             }
             DayOfMonth = dayOfMonth;
             // The modified time stays a string as stored and is not parsed here.
-            SettingsModifiedTime = (string)Settings.General.SettingsModifiedTime;
-            WeekOfMonth = (Torritix.Obviria.UserSettings.Configuration.Constants.WeekOfMonthOption)Settings.Schedule.WeekOfMonth;
-            MonthlyScheduleMode = (Torritix.Obviria.UserSettings.Configuration.Constants.MonthlyScheduleModes)Settings.Schedule.MonthlyScheduleMode;
+            SettingsModifiedTime = Settings.General.SettingsModifiedTime;
+            WeekOfMonth = (WeekOfMonthOption)Settings.Schedule.WeekOfMonth;
+            MonthlyScheduleMode = (MonthlyScheduleModes)Settings.Schedule.MonthlyScheduleMode;
         }
     }
 }
