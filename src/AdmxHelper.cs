@@ -41,14 +41,7 @@ namespace Torritix.Obviria.UserSettings.Configuration
                 // key exist; a policy key alone is ignored.
                 bool isPolicyADMX = Registry.KeyExists(ClientInfo.REGKEY_DEFAULT_ADMX);
                 bool isUserADMX = Registry.KeyExists(ClientInfo.REGKEY_TORRITIX_COMMAND_UPDATE);
-                if (isPolicyADMX && isUserADMX)
-                {
-                    return true;
-                }
-                else
-                {
-                    return false;
-                }
+                return isPolicyADMX && isUserADMX;
             }
         }
     }

@@ -12,11 +12,11 @@ namespace Torritix.Obviria.UserSettings.Configuration
     {
         public const string DCU_MODE_REG = @"\General\ShowGUI";
 
-        public static Boolean? ShowGUI
+        public static bool? ShowGUI
         {
             get
             {
-                string regPath = string.Empty;
+                string regPath;
                 // When any template is configured, the DCDM policy location is read, even if only
                 // the default template applies.
                 if (AdmxHelper.IsADMXConfigured)
