@@ -6,7 +6,7 @@ namespace Torritix.Obviria.UserSettings.Configuration.Constants
     /// </summary>
     public enum FilterApplicableModes
     {
-        //gets the udpates which are applicable for only selected device
+        //gets the updates which are applicable for only selected device
        ShowOnlyForSystemConfig = 0,
 
         //gets the updates which are applicable for selected device and bit configuration
