@@ -15,7 +15,7 @@ namespace Example
             Console.WriteLine("IsDCDMADMXConfigured: " + AdmxHelper.IsDCDMADMXConfigured);
             Console.WriteLine("IsADMXConfigured: " + AdmxHelper.IsADMXConfigured);
             Console.WriteLine("RootADMXKey: " + ClientInfo.RootADMXKey);
-            Console.WriteLine("ShowGUI: " + (MVVOperatingMode.ShowGUI.HasValue ? MVVOperatingMode.ShowGUI.ToString() : "(not set)"));
+            Console.WriteLine("ShowGUI: " + (MVVOperatingMode.ShowGUI?.ToString() ?? "(not set)"));
 
             ConfigureUserSettings.Default();
             ScheduleSettingsGroup schedule = new ScheduleSettingsGroup();
